@@ -40,7 +40,7 @@ public static class Scenes
         SceneManager.buildScenes.Add(() => Build(typeof(GameRace)));
     }
 
-    static void Build(params Type[] types)
+    public static void Build(params Type[] types)
     {
         scripts.Clear();
         shown.Clear();

@@ -123,8 +123,10 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool started;
+        internal bool awoken, started;
 
         public Coroutine StartCoroutine(System.Collections.IEnumerator routine) => PlayerLoop.StartCoroutine(this, routine);
+
+        public void StopCoroutine(Coroutine routine) => PlayerLoop.StopCoroutine(routine);
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (not Unity's code): time, coroutines and the player loop. The start
-// and the tests drive the loop with Run; a frame calls Start, then Update, then the coroutines.
+// and the tests drive the loop with Run; a frame calls Awake, then Start, then Update, then the
+// coroutines.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -51,6 +52,12 @@ namespace UnityEngine
             Time.frameTime = FrameTime;
             foreach (MonoBehaviour s in scripts.ToArray())
             {
+                if (s.awoken || s == null) continue;
+                s.awoken = true;
+                Call(s, "Awake");
+            }
+            foreach (MonoBehaviour s in scripts.ToArray())
+            {
                 if (s.started || s == null) continue;
                 s.started = true;
                 Call(s, "Start");
@@ -98,6 +105,8 @@ namespace UnityEngine
         internal static void DestroyLater(GameObject go, float seconds) => doomed[go] = seconds;
 
         internal static GameObject Find(string name) => objects.Find(go => go.name == name);
+
+        internal static void StopCoroutine(Coroutine c) => coroutines.Remove(c);
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {

@@ -121,13 +121,13 @@ public class GameRace : MonoBehaviour
 
     /// <summary>
     /// Press handler. Before a level, the level starts only once both players hold. During a level,
-    /// it only re-marks the player as holding.
+    /// it only re-marks the player as holding, unless that player's release has already counted.
     /// </summary>
     public void SetBut(int a)
     {
         if (gameGoes)
         {
-            plReady[a] = true;
+            plReady[a] = !unseted[a];
         }
         else
         {

@@ -6,8 +6,8 @@ using GoogleMobileAds.Api;
 public class MainManager : MonoBehaviour
 {
     /// <summary>
-    /// Set by the first instance to start. That object survives scene loads, so points, rounds and
-    /// lang carry into the game scenes.
+    /// Set by the first instance to wake, before any Start reads it. That object survives scene
+    /// loads, so points, rounds and lang carry into the game scenes.
     /// </summary>
     public static MainManager Instance;
     public int lang;
@@ -17,12 +17,13 @@ public class MainManager : MonoBehaviour
     private const string adUnitId = "YOUR_AD_UNIT_ID";
     private InterstitialAd interstitial;
 
-    // Start is called before the first frame update
-    void Start()
+    // Awake is called before any script's Start
+    void Awake()
     {
         if (Instance != null)
         {
             Destroy(gameObject);
+            return;
         }
         else
         {

@@ -104,7 +104,7 @@ public class Menu : MonoBehaviour
 
         LanguageChange();
 
-        // Reads MainManager.Instance, so that object must already exist here.
+        // Reads MainManager.Instance, which MainManager sets in Awake.
         pointsText.text = MainManager.Instance.points.ToString();
         roundsText.text = MainManager.Instance.rounds.ToString();
 

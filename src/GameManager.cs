@@ -23,6 +23,7 @@ public class GameManager : MonoBehaviour {
     Color colorR, colorG, colorB, colorBl, colorY, colorPn, colorPr, colorO, colorW;
     public Text task1, task2, timer1, timer2, score1, score2, panText1, panText2, panText11, panText22, textCont, textMenu, textCounter;
     float currentTime;
+    Coroutine summ;
 
     int ready1, ready2, butInt, adsCounter; 
 
@@ -318,11 +319,12 @@ public class GameManager : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Resets the screen between rounds and removes the line holder made by GameMatch, which is
-    /// found by its "tempObj" name.
+    /// Resets the screen between rounds, stops the numbers of a sum round that ended early, and
+    /// removes the line holder made by GameMatch, which is found by its "tempObj" name.
     /// </summary>
     void AllClear()
     {
+        if (summ != null) StopCoroutine(summ);
         Destroy(GameObject.Find("tempObj"));
         score1.text = (scores[0]).ToString();
         score2.text = (scores[1]).ToString();
@@ -1453,12 +1455,12 @@ public class GameManager : MonoBehaviour {
             }
             
 
-            StartCoroutine(Summ(f, s, t));
+            summ = StartCoroutine(Summ(f, s, t));
         }
         else
         {
             correct = true;
-            StartCoroutine(Summ(f, s, t));
+            summ = StartCoroutine(Summ(f, s, t));
             if (MainManager.Instance.lang == 0)
             {
                 task1.text = "Сумма чисел равна " + (f + s + t).ToString() + "?";

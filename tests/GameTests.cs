@@ -147,6 +147,13 @@ public class GameTests : IDisposable
         // The menu scene's own MainManager gave way to the one that came through the games.
         Assert.True(Script<MainManager>() == null);
         Assert.True(MainManager.Instance != null);
+
+        // A first launch whose menu starts before its manager still shows the values.
+        PlayerLoop.Reset();
+        SceneManager.buildScenes[0] = () => Scenes.Build(typeof(Menu), typeof(MainManager));
+        SceneManager.LoadScene(0);
+        PlayerLoop.Frame();
+        Assert.Equal("5", Script<Menu>().pointsText.text);
     }
 
     [Fact]
@@ -206,6 +213,14 @@ public class GameTests : IDisposable
         Press("Set 1");
         Assert.Equal(red, ColorOf(game.buts[1]));
         Assert.Equal("-1", game.score2.text);
+
+        // A sum answered at once: its numbers stop with the round, so the next question stays.
+        while (!game.task1.text.StartsWith("Сумма")) PlayerLoop.Frame();
+        Press("Set 0");
+        PlayerLoop.Run(2.1f);
+        string next = game.panText1.text;
+        PlayerLoop.Run(1.2f);
+        Assert.Equal(next, game.panText1.text);
     }
 
     [Fact]
@@ -239,6 +254,16 @@ public class GameTests : IDisposable
     {
         Press("LanguageChoose 1");
         GameRace race = StartGame<GameRace>(3, 3, 2);
+        // Let go early, hold again and let go again: the level still ends once the other lets go.
+        Press("SetBut 0");
+        Press("SetBut 1");
+        Press("UnsetBut 0");
+        Press("SetBut 0");
+        Press("UnsetBut 0");
+        Press("UnsetBut 1");
+        PlayerLoop.Run(4.1f);
+        Assert.Equal(grey, ColorOf(race.buts[0]));
+
         Press("SetBut 0");
         Press("SetBut 1");
         PlayerLoop.Run(2.9f);
